@@ -180,14 +180,15 @@ namespace NHL95_ScoreCollector
                 if (query.Count() != 1) 
                 {
                     SetCommandsTabOptions(false, "Not opened!");
+                    this.connectionToWebPage = false;
                 }
                 else
                 {
                     string tournamentName = query.Last().SelectToken("name").ToString();
                     postData.tournament = query.Last().SelectToken("id").ToString();
                     SetCommandsTabOptions(true, tournamentName);
-                    // connectionToWebPage is only set to true on this path. A download that
-                    // succeeds with no open tournament leaves the flag unchanged.
+                    // connectionToWebPage is only set to true on this path; a download that
+                    // succeeds with no open tournament sets it to false.
                     this.connectionToWebPage = true;
                 }
 
@@ -608,8 +609,8 @@ namespace NHL95_ScoreCollector
 
         private void AutoImport_Executed(object sender, ExecutedRoutedEventArgs e)
         {
-            // The watcher follows the checkbox state each time the command runs; it starts enabled
-            // regardless of the checkbox.
+            // The watcher follows the checkbox state each time the command runs; both start
+            // enabled.
             if (this.SettingsTab.checkBoxAutoImport.IsChecked.Value)
             {
                 watcher.EnableRaisingEvents = true;
