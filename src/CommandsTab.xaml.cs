@@ -6,8 +6,8 @@ namespace NHL95_ScoreCollector
     public partial class CommandsTab : TabItem
     {
         /// <summary>
-        /// Builds the Commands tab: the read button, the tournament, phase and player pickers and
-        /// the send button declared in CommandsTab.xaml.
+        /// Builds the Commands tab: the read button, the tournament, phase and player pickers, the
+        /// send and backup buttons and the read game's stats declared in CommandsTab.xaml.
         /// </summary>
         public CommandsTab()
         {
