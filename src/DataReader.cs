@@ -44,9 +44,9 @@ namespace NHL95_ScoreCollector
             while (!retry)
             {            
                 FileInfo saveStateFile = new FileInfo(filePath);
-                // Any other size is treated as not ready, so a partly written or different state
-                // file is never parsed.
-                if (saveStateFile.Length == 274047)
+                // A missing file or any other size is treated as not ready, so a partly written or
+                // different state file is never parsed.
+                if (saveStateFile.Exists && saveStateFile.Length == 274047)
                 {
                     MemoryStream ms = new MemoryStream((int)saveStateFile.Length);
                     try
@@ -58,6 +58,10 @@ namespace NHL95_ScoreCollector
                     catch (IOException)
                     {
                         
+                    }
+                    catch (ArgumentException)
+                    {
+                        // The file was rewritten shorter between the size check and the read.
                     }
                 }
                 if (!retry)

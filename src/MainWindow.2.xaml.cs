@@ -129,24 +129,24 @@ namespace NHL95_ScoreCollector
         {
             string WebSiteAddress = this.SettingsTab.WebSiteAddress.Text;
             WebClient client = new WebClient();
-            // Only WebException is caught here. A reply that is not a JSON array fails the JArray
-            // cast with an InvalidCastException, and an entry without "name" throws
-            // NullReferenceException; neither is handled.
+            // WebException is caught here, and so is the JsonReaderException of a reply that is not
+            // a JSON array. An entry without "name" throws NullReferenceException, which is not
+            // handled.
             try
             {
                 string jsonTeams = client.DownloadString(WebSiteAddress + "/json/teams");
                 // Teams are stored but never placed in a combo box; only players and phases are
                 // listed.
-                this.DataModel.teams = (JArray)JsonConvert.DeserializeObject(jsonTeams);
+                this.DataModel.teams = JArray.Parse(jsonTeams);
 
                 string jsonPhases = client.DownloadString(WebSiteAddress + "/json/phases");
-                this.DataModel.phases = (JArray)JsonConvert.DeserializeObject(jsonPhases);
+                this.DataModel.phases = JArray.Parse(jsonPhases);
 
                 string jsonPlayers = client.DownloadString(WebSiteAddress + "/json/players");
-                this.DataModel.players = (JArray)JsonConvert.DeserializeObject(jsonPlayers);
+                this.DataModel.players = JArray.Parse(jsonPlayers);
 
                 string jsonTournaments = client.DownloadString(WebSiteAddress + "/json/tournaments");
-                this.DataModel.tournaments = (JArray)JsonConvert.DeserializeObject(jsonTournaments);
+                this.DataModel.tournaments = JArray.Parse(jsonTournaments);
 
                 this.CommandsTab.comboBoxHomePlayer.Items.Clear();
                 this.CommandsTab.comboBoxVisitingPlayer.Items.Clear();
@@ -200,13 +200,17 @@ namespace NHL95_ScoreCollector
                 // message box
                 RaiseStatusMessageEvent(StatusType.success, "Connection", "Connection to NHL'95 site is OK.");
             }
-            catch (WebException)
+            catch (Exception e) when (e is WebException || e is JsonReaderException)
             {
-                // Connection to web page failed.
+                // Connection to web page failed, or it did not answer with JSON arrays.
                 // message box
                 RaiseStatusMessageEvent(StatusType.error, "Connection", "Connection to NHL'95 site failed!");
                 SetCommandsTabOptions(false, "-");
                 this.connectionToWebPage = false;
+            }
+            finally
+            {
+                client.Dispose();
             }
         }
 
@@ -472,6 +476,9 @@ namespace NHL95_ScoreCollector
                     // timestamp_tournament_phase_player1-player2
                     newFileName = DateTime.Now.ToString("yyyyMMdd-HHmm") + "_" + tournamentName + "_" + phaseName.ToString()
                         + "_" + homePlayer.ToString() + "-" + visitingPlayer.ToString() + ".zst";
+                    // The names come from the site; characters a file name cannot hold, path
+                    // separators among them, are replaced so the backup stays in ScoreCollector.
+                    newFileName = String.Join("_", newFileName.Split(System.IO.Path.GetInvalidFileNameChars()));
                 }
                 else
                 {

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace NHL95_ScoreCollector.Tests
@@ -84,6 +86,26 @@ namespace NHL95_ScoreCollector.Tests
             Assert.Equal(25, visiting.playersStats.Count);
             Assert.Equal(77, visiting.playersStats[0].number);
             Assert.Equal(2, visiting.playersStats[0].goals);
+        }
+
+        [Fact]
+        public void WaitsForSaveStateThatDoesNotExistYet()
+        {
+            string filePath = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".zst");
+            DataReader dataReader = new DataReader();
+            dataReader.SetFilePath(filePath);
+            Task reading = Task.Run(() => dataReader.ReadFileIntoMemory());
+            Thread.Sleep(200);
+            File.WriteAllBytes(filePath, data);
+            try
+            {
+                Assert.True(reading.Wait(5000));
+                Assert.True(dataReader.VerifyFile());
+            }
+            finally
+            {
+                File.Delete(filePath);
+            }
         }
 
         [Fact]
