@@ -120,32 +120,28 @@ namespace NHL95_ScoreCollector
                     // = 137010 words, the count getValueFromData2byte requires.
                     while (binReader.BaseStream.Position < binReader.BaseStream.Length - 1)
                     {
-                        uint tempData2byte = binReader.ReadUInt16();
-                        data2byte.Add(tempData2byte);
+                        data2byte.Add(binReader.ReadUInt16());
                     }
                     binReader.BaseStream.Position = 26;
                     // Reads offsets 26 to 274045, giving 274020 bytes, the count the 1-byte
                     // getters require.
                     while (binReader.BaseStream.Position < binReader.BaseStream.Length - 1)
                     {
-                        uint tempData1byte = binReader.ReadByte();
-                        data1byte.Add(tempData1byte);
+                        data1byte.Add(binReader.ReadByte());
                     }
                     binReader.BaseStream.Position = 26;
                     // Steps of 4 from 26 while below 274045 give 68505 reads, the last ending at
                     // 274046.
                     while (binReader.BaseStream.Position < binReader.BaseStream.Length - 2)
                     {
-                        uint tempData3byte = binReader.ReadUInt32();
-                        data3byte.Add(tempData3byte);
+                        data3byte.Add(binReader.ReadUInt32());
                     }
                     binReader.BaseStream.Position = 26;
                     // After 34252 reads the next read, at 274042, needs 8 bytes past the end; the
                     // EndOfStreamException below ends this pass.
                     while (binReader.BaseStream.Position < binReader.BaseStream.Length - 1)
                     {
-                        ulong tempData4byte = binReader.ReadUInt64();
-                        data4byte.Add(tempData4byte);
+                        data4byte.Add(binReader.ReadUInt64());
                     }
                 }
                 catch (EndOfStreamException)
@@ -224,16 +220,15 @@ namespace NHL95_ScoreCollector
             if (data1byte.Count() == 274020)
             {
                 StringBuilder stringBuilder = new StringBuilder();
-                string prefix = "";
                 for (int i = indexStart; i <= indexEnd; i++)
                 {
                     Char charInt = (char)data1byte[i];
                     if (charInt >= 32)
                     {
-                        stringBuilder.Append(prefix).Append(charInt);
+                        stringBuilder.Append(charInt);
                     }
                 }
-                return stringBuilder.ToString(); ;
+                return stringBuilder.ToString();
             }
             return "error";
         }

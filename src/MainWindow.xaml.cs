@@ -59,7 +59,7 @@ namespace NHL95_ScoreCollector
 
             connectToWebPage();
 
-            string saveStateFile = Properties.Settings.Default.SaveStateFilePath.ToString();
+            string saveStateFile = Properties.Settings.Default.SaveStateFilePath;
             this.SettingsTab.textBoxSaveStateFilePath.Text = saveStateFile;
             // loadFile runs after connectToWebPage so a connection failure and a bad save file
             // each still show their own status message; the later call's message is the one left
@@ -72,11 +72,7 @@ namespace NHL95_ScoreCollector
         {
             // Changed can fire several times for one save, and each firing rereads the whole file;
             // Invoke blocks the watcher thread until the read has finished.
-            Action action = () =>
-                {
-                    this.updateData();
-                };
-            this.Dispatcher.Invoke(action);
+            this.Dispatcher.Invoke(() => this.updateData());
         }
 
         public void updateData()
@@ -423,7 +419,7 @@ namespace NHL95_ScoreCollector
                     {
                         // This disposes the client even when a post throws; the WebException is
                         // caught by the outer try.
-                        if (client != null) ((IDisposable)client).Dispose();
+                        client.Dispose();
                     }
                     // Sending is disabled after success so the same game is not posted twice; the
                     // next read enables it again.
