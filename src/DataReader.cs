@@ -20,8 +20,8 @@ namespace NHL95_ScoreCollector
         public bool verified;
         public List<UInt32> data1byte = new List<UInt32>();
         public List<UInt32> data2byte = new List<UInt32>();
-        public List<UInt32> data3byte = new List<UInt32>();
-        public List<UInt64> data4byte = new List<UInt64>();
+        public List<UInt32> data4byte = new List<UInt32>();
+        public List<UInt64> data8byte = new List<UInt64>();
 
         public DataReader()
         {
@@ -40,8 +40,8 @@ namespace NHL95_ScoreCollector
         /// </summary>
         public void ReadFileIntoMemory()
         {
-            Boolean retry = false;
-            while (!retry)
+            Boolean fileRead = false;
+            while (!fileRead)
             {            
                 FileInfo saveStateFile = new FileInfo(filePath);
                 // A missing file or any other size is treated as not ready, so a partly written or
@@ -53,7 +53,7 @@ namespace NHL95_ScoreCollector
                     {
                         ms.Write(File.ReadAllBytes(saveStateFile.FullName), 0, (int)saveStateFile.Length);
                         binReader = new BinaryReader(ms);
-                        retry = true;
+                        fileRead = true;
                     }
                     catch (IOException)
                     {
@@ -64,7 +64,7 @@ namespace NHL95_ScoreCollector
                         // The file was rewritten shorter between the size check and the read.
                     }
                 }
-                if (!retry)
+                if (!fileRead)
                 {
                     Thread.Sleep(500);
                 }
@@ -109,8 +109,8 @@ namespace NHL95_ScoreCollector
         {
             data1byte.Clear();
             data2byte.Clear();
-            data3byte.Clear();
             data4byte.Clear();
+            data8byte.Clear();
             if (verified)
             {
                 try
@@ -134,14 +134,14 @@ namespace NHL95_ScoreCollector
                     // 274046.
                     while (binReader.BaseStream.Position < binReader.BaseStream.Length - 2)
                     {
-                        data3byte.Add(binReader.ReadUInt32());
+                        data4byte.Add(binReader.ReadUInt32());
                     }
                     binReader.BaseStream.Position = 26;
                     // After 34252 reads the next read, at 274042, needs 8 bytes past the end; the
                     // EndOfStreamException below ends this pass.
                     while (binReader.BaseStream.Position < binReader.BaseStream.Length - 1)
                     {
-                        data4byte.Add(binReader.ReadUInt64());
+                        data8byte.Add(binReader.ReadUInt64());
                     }
                 }
                 catch (EndOfStreamException)
@@ -171,9 +171,9 @@ namespace NHL95_ScoreCollector
             return matchingIndexes;
         }
 
-        public List<int> findValueFromData3byte(uint value)
+        public List<int> findValueFromData4byte(uint value)
         {
-            List<int> matchingIndexes = data3byte.Select((val, index) => new { Value = val, Index = index })
+            List<int> matchingIndexes = data4byte.Select((val, index) => new { Value = val, Index = index })
             .Where(v => v.Value.Equals(value))
             .Select(v => v.Index).ToList();
 
@@ -202,11 +202,11 @@ namespace NHL95_ScoreCollector
             return -1;
         }
 
-        public int getValueFromData3byte(int index)
+        public int getValueFromData4byte(int index)
         {
-            if (data3byte.Count() == 68505)
+            if (data4byte.Count() == 68505)
             {
-                return (int)data3byte[index];
+                return (int)data4byte[index];
             }
             return -1;
         }
@@ -222,10 +222,10 @@ namespace NHL95_ScoreCollector
                 StringBuilder stringBuilder = new StringBuilder();
                 for (int i = indexStart; i <= indexEnd; i++)
                 {
-                    Char charInt = (char)data1byte[i];
-                    if (charInt >= 32)
+                    Char character = (char)data1byte[i];
+                    if (character >= 32)
                     {
-                        stringBuilder.Append(charInt);
+                        stringBuilder.Append(character);
                     }
                 }
                 return stringBuilder.ToString();
@@ -365,7 +365,7 @@ namespace NHL95_ScoreCollector
         {
             // Multiplying by 0.00390625, which is 1/256, drops the low byte of the 32-bit value,
             // e.g. 0x1234 becomes 0x12.
-            var values = new List<int> { (int)(0.00390625 * getValueFromData3byte(40133)) };
+            var values = new List<int> { (int)(0.00390625 * getValueFromData4byte(40133)) };
             return values;            
         }
     }

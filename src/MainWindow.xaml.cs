@@ -374,8 +374,8 @@ namespace NHL95_ScoreCollector
 
                         // Both posts use the saved address, not the text box, so an edited address
                         // takes effect only after Connect succeeds.
-                        string returnUrlEditGame = Properties.Settings.Default.WebSiteAddress + "/tournaments/editgame/client";
-                        byte[] responseInBytes = client.UploadValues(returnUrlEditGame, values);
+                        string editGameUrl = Properties.Settings.Default.WebSiteAddress + "/tournaments/editgame/client";
+                        byte[] responseInBytes = client.UploadValues(editGameUrl, values);
                         returnStringSendResults = Encoding.UTF8.GetString(responseInBytes);
 
                         int gameId;
@@ -411,8 +411,8 @@ namespace NHL95_ScoreCollector
                         string visitingStats = JsonConvert.SerializeObject(this.DataModel.visiting);
                         values.Add("stats2", visitingStats);
 
-                        string returnUrlSendStats = Properties.Settings.Default.WebSiteAddress + "/json/postplayerstats";
-                        responseInBytes = client.UploadValues(returnUrlSendStats, values);
+                        string sendStatsUrl = Properties.Settings.Default.WebSiteAddress + "/json/postplayerstats";
+                        responseInBytes = client.UploadValues(sendStatsUrl, values);
                         returnStringTotalScore = Encoding.UTF8.GetString(responseInBytes);
                     }
                     finally
